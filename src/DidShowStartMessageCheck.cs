@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace LordaRel
+{
+	public class DidShowStartMessageCheck : CheckBase
+	{
+		protected override void CheckCondition() {
+			TriggerActivation(CxApi.DidShowStartMessage());
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace LordaRel
+{
+	public class PlayServiceSignedInCheck : CheckBase
+	{
+		protected override void CheckCondition() {
+			TriggerActivation(CxApi.Play.IsSignedIn());
+		}
+	}
+}
