@@ -16,12 +16,13 @@ namespace LordaRel
 		public bool DidShowStartAd { get; private set; }
 
 		public void Init(Settings sett) {
-			foreach (string name in sett.BuildProfile.adsPriority.Split(',')) {
-				AdProviderBase adProvider = CreateProvider(name.Trim());
+			foreach (string priorityName in sett.BuildProfile.adsPriority.Split(',')) {
+				string name = priorityName.Trim();
+				AdProviderBase adProvider = CreateProvider(name);
 				if (adProvider != null) {
 					adProvider.Init(sett);
 					_adProviders.Add(adProvider);
-					AdProviderBase rewardedProvider = CreateProvider(name.Trim());
+					AdProviderBase rewardedProvider = CreateProvider(name);
 					rewardedProvider.Init(sett, true);
 					_rewardedProviders.Add(rewardedProvider);
 				}

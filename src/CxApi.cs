@@ -22,10 +22,11 @@ namespace LordaRel
 			Ads.Init(Settings);
 			Play = gameObject.AddComponent<Play>();
 
+			string appVersion = Settings.GetAppVersion();
 			string storedVersion = PlayerPrefs.GetString("[lordarel].version");
 			_firstSession = string.IsNullOrEmpty(storedVersion);
-			_updateSession = !_firstSession && storedVersion != Settings.GetAppVersion();
-			PlayerPrefs.SetString("[lordarel].version", Settings.GetAppVersion());
+			_updateSession = !_firstSession && storedVersion != appVersion;
+			PlayerPrefs.SetString("[lordarel].version", appVersion);
 			PlayerPrefs.Save();
 			_initDone = true;
 		}
