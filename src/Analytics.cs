@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace LordaRel
 {
@@ -64,7 +65,7 @@ namespace LordaRel
 			bool valFloat = false;
 			if (!string.IsNullOrEmpty(val))
 			{
-				valFloat = float.TryParse(val, out parseFloat);
+				valFloat = float.TryParse(val, NumberStyles.Float, CultureInfo.InvariantCulture, out parseFloat);
 			}
 
 
@@ -103,7 +104,7 @@ namespace LordaRel
 			bool valFloat = false;
 			if (!string.IsNullOrEmpty(val) && !isRewarded)
 			{
-				valFloat = float.TryParse(val, out parseFloat);
+				valFloat = float.TryParse(val, NumberStyles.Float, CultureInfo.InvariantCulture, out parseFloat);
 			}
 
 			CxApi.Analytics.TrackEvent(isRewarded ? "cx.show-rwd-video" : "cx.show-ad", new Dictionary<string, object>

@@ -12,7 +12,11 @@ namespace LordaRel
 		
 		protected override void CheckCondition() {
 			bool show = false;
-			if (Android) {
+			RuntimePlatform platform = Application.platform;
+			if ((Android && platform == RuntimePlatform.Android)
+				|| (iOS && platform == RuntimePlatform.IPhonePlayer)
+				|| (WindowsPhone && (platform == RuntimePlatform.WP8Player || platform == RuntimePlatform.WSAPlayerARM))
+				|| (Windows && (platform == RuntimePlatform.WindowsPlayer || platform == RuntimePlatform.WSAPlayerX86 || platform == RuntimePlatform.WSAPlayerX64))) {
 				show = true;
 			}
 			

@@ -3,6 +3,7 @@ using UnityEditor;
 #endif
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace LordaRel
 {
@@ -35,7 +36,7 @@ namespace LordaRel
 
                 foreach (BuildProfile.DefaultLocalVariable variable in _coreSettings.defaultSharedVariables)
                 {
-                    defaultSettings.Add(variable.name, variable.value);
+                    defaultSettings[variable.name] = variable.value;
                 }
 
                 foreach (BuildProfile.DefaultLocalVariable variable in _buildProfile.defaultVariables)
@@ -58,13 +59,13 @@ namespace LordaRel
 
                 float floatValue = 0;
                 value = GetVariable("cx_ads_cooldown");
-                if (!string.IsNullOrEmpty(value) && float.TryParse(value, out floatValue))
+                if (!string.IsNullOrEmpty(value) && float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue))
                 {
                     _buildProfile.adCooldownTime = floatValue;
                 }
 
                 value = GetVariable("cx_ads_startcooldown");
-                if (!string.IsNullOrEmpty(value) && float.TryParse(value, out floatValue))
+                if (!string.IsNullOrEmpty(value) && float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue))
                 {
                     _buildProfile.adStartCooldownTime = floatValue;
                 }

@@ -30,7 +30,11 @@ namespace UnityEngine
 		public static float volume = 1f;
 	}
 
+	public enum RuntimePlatform { WindowsPlayer, IPhonePlayer, Android, WP8Player, WSAPlayerX86, WSAPlayerX64, WSAPlayerARM }
+
 	public static class Application {
+		// The device the host plays on; the shipped profile targets Google Play.
+		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static string loadedLevelName = string.Empty;
 		public static int loadedLevel;
 

@@ -43,6 +43,7 @@ namespace UnityEngine
 			Time.time = 0f;
 			Input.keyUp = KeyCode.None;
 			AudioListener.volume = 1f;
+			Application.platform = RuntimePlatform.Android;
 			Social.localUser = new LocalUser();
 		}
 	}

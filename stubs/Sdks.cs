@@ -1,6 +1,7 @@
 // Stand-ins for the analytics and ad SDKs: Unity Analytics, Fuse, AppsFlyer and Pubnative.
 // Each call is recorded in Host.log and printed.
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -12,7 +13,7 @@ namespace UnityEngine.Analytics
 		}
 
 		public static void Transaction(string productId, decimal amount, string currency) {
-			Host.Log("Analytics.Transaction " + productId + " " + amount + " " + currency);
+			Host.Log("Analytics.Transaction " + productId + " " + amount.ToString(CultureInfo.InvariantCulture) + " " + currency);
 		}
 	}
 }

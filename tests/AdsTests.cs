@@ -8,6 +8,7 @@ namespace LordaRel.Tests
 	{
 		[Fact]
 		public void EasyAdCachesAndShowsAnAdAndARewardedVideo() {
+			UseCommaDecimals();
 			Settings.onlineSettings["cx_rwd_value"] = "0.25";
 			Start();
 			int rewarded = 0;

@@ -43,6 +43,12 @@ namespace LordaRel.Tests
 			binding.UpdateIntBindValue(5);
 			Host.Frame();
 			Assert.False(bindingShown.activeSelf);
+
+			Application.platform = RuntimePlatform.IPhonePlayer;
+			platform.iOS = false;
+			Host.Frame();
+			Assert.False(platformShown.activeSelf);
+			Assert.True(notAndroidShown.activeSelf);
 		}
 
 		[Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text.Json.Nodes;
 using LordaRel;
@@ -17,6 +18,7 @@ namespace LordaRel.Tests
 		readonly string shippedSettings = File.ReadAllText(settingsFile);
 		readonly TextWriter standardError = Console.Error;
 		protected readonly StringWriter errors = new StringWriter();
+		readonly CultureInfo culture = CultureInfo.CurrentCulture;
 
 		protected FrameworkTest() {
 			PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
@@ -35,6 +37,14 @@ namespace LordaRel.Tests
 
 		protected void Start() {
 			new GameObject("CxApi").AddComponent<CxApi>();
+		}
+
+		// As a device whose locale writes decimals with a comma.
+		protected static void UseCommaDecimals() {
+			CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+			comma.NumberFormat.NumberDecimalSeparator = ",";
+			comma.NumberFormat.NumberGroupSeparator = ".";
+			CultureInfo.CurrentCulture = comma;
 		}
 
 		protected void EditSettings(Action<JsonNode> edit) {
@@ -60,6 +70,7 @@ namespace LordaRel.Tests
 			File.WriteAllText(settingsFile, shippedSettings);
 			File.Delete(PlayerPrefs.path);
 			Console.SetError(standardError);
+			CultureInfo.CurrentCulture = culture;
 		}
 	}
 }

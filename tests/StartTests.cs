@@ -18,10 +18,16 @@ namespace LordaRel.Tests
 
 		[Fact]
 		public void StartTellsFirstSessionFromUpdateSession() {
+			EditSettings(s => s["defaultSharedVariables"] = Variables("a", "shared"));
 			Start();
 			Assert.True(CxApi.IsInitDone());
 			Assert.True(CxApi.IsFirstSession());
 			Assert.False(CxApi.IsUpdateSession());
+
+			// The scene that holds the start is loaded again in the same run.
+			Start();
+			Assert.True(CxApi.IsInitDone());
+			Assert.False(CxApi.IsFirstSession());
 
 			NewRun();
 			Start();
@@ -37,8 +43,9 @@ namespace LordaRel.Tests
 
 		[Fact]
 		public void SettingsLayerVariablesAndWriteCxVariablesOntoTheProfile() {
+			UseCommaDecimals();
 			EditSettings(s => {
-				s["defaultSharedVariables"] = Variables("a", "shared", "b", "shared", "cx_ads_cooldown", "30", "cx_ads_startcooldown", "soon");
+				s["defaultSharedVariables"] = Variables("a", "shared", "b", "shared", "cx_ads_cooldown", "2.5", "cx_ads_startcooldown", "soon");
 				s["currentBuildProfile"]["defaultVariables"] = Variables("b", "profile", "empty", "", "cx_ads_msrewardamount", "7", "cx_ads_nativeserver", "http://localhost/native");
 				s["currentBuildProfile"]["flags"] = new JsonArray("pro");
 			});
@@ -52,7 +59,7 @@ namespace LordaRel.Tests
 			Assert.Null(settings.GetVariable("c"));
 			Assert.Equal("default", settings.GetVariable("c", "default"));
 			Assert.Equal("default", settings.GetVariable("empty", "default"));
-			Assert.Equal(30f, settings.BuildProfile.adCooldownTime);
+			Assert.Equal(2.5f, settings.BuildProfile.adCooldownTime);
 			Assert.Equal(5f, settings.BuildProfile.adStartCooldownTime);
 			Assert.Equal(7, settings.BuildProfile.msRewardAmount);
 			Assert.Equal("https://localhost/more", settings.BuildProfile.getMoreLink);
@@ -112,6 +119,7 @@ namespace LordaRel.Tests
 
 		[Fact]
 		public void AdValuesBecomeTransactionsOnlyWhenNumbersAndGoToAppsFlyerWhenItsIdIsSet() {
+			UseCommaDecimals();
 			Settings.onlineSettings["cx_appsflyer"] = "af-key";
 			Settings.onlineSettings["cx_ad_value"] = "0.5";
 			Settings.onlineSettings["cx_rwd_value"] = "free";
