@@ -17,8 +17,7 @@ namespace LordaRel
 		{
 			if (!string.IsNullOrEmpty(eventName))
 			{
-				string nameEvento = eventName;
-				UnityEngine.Analytics.Analytics.CustomEvent(nameEvento, new Dictionary<string, object>
+				UnityEngine.Analytics.Analytics.CustomEvent(eventName, new Dictionary<string, object>
 				{
 					{ "scene", Application.loadedLevelName },
 					{ "scene-number", Application.loadedLevel }
@@ -61,11 +60,11 @@ namespace LordaRel
 		{
 
 			string val = CxApi.Settings.GetVariable("cx_rwd_value");
-			float parseFloat = 0f;
-			bool valFloat = false;
+			float floatValue = 0f;
+			bool hasFloatValue = false;
 			if (!string.IsNullOrEmpty(val))
 			{
-				valFloat = float.TryParse(val, NumberStyles.Float, CultureInfo.InvariantCulture, out parseFloat);
+				hasFloatValue = float.TryParse(val, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
 			}
 
 
@@ -76,15 +75,15 @@ namespace LordaRel
 				{ "scene-number", Application.loadedLevel }
 			});
 
-			if (valFloat)
+			if (hasFloatValue)
 			{
-				UnityEngine.Analytics.Analytics.Transaction("cx.adreward", (decimal)parseFloat, "USD");
+				UnityEngine.Analytics.Analytics.Transaction("cx.adreward", (decimal)floatValue, "USD");
 			}
 
 			if (!string.IsNullOrEmpty(CxApi.Settings.BuildProfile.appsflyer))
 			{
 				AppsFlyer.trackEvent("cxAdReward", string.Empty);
-				if (valFloat)
+				if (hasFloatValue)
 				{
 					AppsFlyer.trackRichEvent("cxAdRewardValue", new Dictionary<string, string>
 					{
@@ -96,33 +95,33 @@ namespace LordaRel
 			}
 		}
 
-		public void TrackAdImpression(string ap, bool isRewarded = false)
+		public void TrackAdImpression(string providerName, bool isRewarded = false)
 		{
 
 			string val = CxApi.Settings.GetVariable("cx_ad_value");
-			float parseFloat = 0f;
-			bool valFloat = false;
+			float floatValue = 0f;
+			bool hasFloatValue = false;
 			if (!string.IsNullOrEmpty(val) && !isRewarded)
 			{
-				valFloat = float.TryParse(val, NumberStyles.Float, CultureInfo.InvariantCulture, out parseFloat);
+				hasFloatValue = float.TryParse(val, NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue);
 			}
 
 			CxApi.Analytics.TrackEvent(isRewarded ? "cx.show-rwd-video" : "cx.show-ad", new Dictionary<string, object>
 			{
-				{ "provider", ap },
+				{ "provider", providerName },
 				{ "scene", Application.loadedLevelName },
 				{ "scene-number", Application.loadedLevel }
 			});
 
-			if (valFloat)
+			if (hasFloatValue)
 			{
-				UnityEngine.Analytics.Analytics.Transaction("cx.advalue", (decimal)parseFloat, "USD");
+				UnityEngine.Analytics.Analytics.Transaction("cx.advalue", (decimal)floatValue, "USD");
 			}
 
 			if (!string.IsNullOrEmpty(CxApi.Settings.BuildProfile.appsflyer))
 			{
 				AppsFlyer.trackEvent("cxShowAd", string.Empty);
-				if (valFloat)
+				if (hasFloatValue)
 				{
 					AppsFlyer.trackRichEvent("cxAdvalue", new Dictionary<string, string>
 					{

@@ -22,10 +22,10 @@ namespace LordaRel
 
 		public void UpdateIntBindValue(int val) {
 			if (applyValueToSize) {
-				_sb.size = (float)val;
+				_sb.size = val;
 			}
 			else {
-				_sb.value = (float)val;
+				_sb.value = val;
 			}
 		}
 
