@@ -7,10 +7,6 @@ namespace LordaRel
 		protected bool hasAd;
 		protected bool loadingAd;
 
-		public AdProviderBase()
-		{
-		}
-
 		public virtual void Init(Settings sett, bool rewardedGroup = false)
 		{
 		}

@@ -9,10 +9,6 @@ namespace LordaRel
 
 	public class Analytics : MonoBehaviour
 	{
-		public Analytics()
-		{
-		}
-
 		public void TrackEvent(string eventName)
 		{
 			if (!string.IsNullOrEmpty(eventName))

@@ -13,9 +13,6 @@ namespace LordaRel.Internal.Windows10
 	}
 	
     public class MicrosoftAdsBridge {
-        public MicrosoftAdsBridge() {
-        }
-
         public static IInterstitialAdFactory InterstitialAdFactory { get; set; }
     }
 }

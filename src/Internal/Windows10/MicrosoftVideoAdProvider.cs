@@ -10,9 +10,6 @@ namespace LordaRel.Internal.Windows10 {
         float soundVolume;
         int reward;
 
-        public MicrosoftVideoAdProvider() {
-        }
-
         public override void Init(Settings sett, bool rewardedGroup = false) {
             ad = MicrosoftAdsBridge.InterstitialAdFactory.CreateAd(OnAdReady, OnAdCompleted, OnAdCancelled, OnAdError);
 
